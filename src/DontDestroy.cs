@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+        // Keeps this object and its children alive across scene loads.
+        DontDestroyOnLoad(gameObject);
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
