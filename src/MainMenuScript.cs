@@ -8,6 +8,10 @@ public class MainMenuScript : GSSNetworkHandlerDelegate {
 	public GameObject character;
 	audioPlay MSState;
 	void Awake() {
+		Chartboost.didCacheInterstitial -= ChartboostAdCached;
+		Chartboost.didCacheInterstitial += ChartboostAdCached;
+		Chartboost.didFailToLoadInterstitial -= ChartboostAdFailedToLoad;
+		Chartboost.didFailToLoadInterstitial += ChartboostAdFailedToLoad;
 	}
 
 	void Start() {
@@ -60,7 +64,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate {
     }
 
 	public void HeyzApShow() {
-
+		HZInterstitialAd.show ("default");
 	}
 
 	public void MoreApps() {
@@ -137,6 +141,7 @@ public override void NetworkCallSuccess(string data){
 	void initializeSDK() {
 
 		if (!TenlogixAds.tenlogixAdsSdk_initialized) {
+			TenlogixAds.requestAdConfig (this);
 		}
 
 	}
