@@ -16,6 +16,7 @@ public class LevelSelectScript : MonoBehaviour {
 
 	void Start() {
 		MSState = GameObject.Find ("ClipSound").GetComponent<audioPlay>();
+		StaticVariables.resetAllVariables ();
 		randomDisease = Random.Range (0, 3);
 		randomCharacter = Random.Range (0, 3);
 		StaticVariables.kneeSurgeryNo = randomDisease;
