@@ -336,14 +336,14 @@ public class TouchTools : MonoBehaviour
 			Invoke("clipTrayVisible", 0.3f);
 		}
 
-		//injection/cloth go back to their own initial position, other tools to the starting point
+		//injection/cloth go back to their own initial position, other tools but InjHandle (pushed by its iTween) to the starting point
 		if (image.name == "Injection" && image.gameObject.tag != "NotMove" && image.name == ToolName) {
 			iTween.MoveTo (image.transform.gameObject, iTween.Hash ("position", injectionInitialPos, "time", 1, "islocal", false, "delay", 0.1, "isRunning", false));
 			image.GetComponent<TweenRotation>().enabled=true;
 			GameObject.Find("arrow").GetComponent<Image>().enabled=false;
 		} else if (image.name == "clothTray" && image.gameObject.tag != "NotMove" && image.name == ToolName) {
 			iTween.MoveTo (image.transform.gameObject, iTween.Hash ("position", clothInitialPos, "time", 1, "islocal", false, "delay", 0.1, "isRunning", false));
-		} else if (image.gameObject.tag != "NotMove" && image.name == ToolName) {
+		} else if (image.gameObject.tag != "NotMove" && image.name == ToolName && image.name != "InjHandle") {
 			iTween.MoveTo (image.transform.gameObject, iTween.Hash ("position", startingPoint, "time", 1, "islocal", false, "delay", 0.1, "isRunning", false));
 			if(image.name!="Light")
 				image.GetComponent<TweenRotation>().enabled=true;
