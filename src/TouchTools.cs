@@ -413,9 +413,9 @@ public class TouchTools : MonoBehaviour
 	{
 		boneFillingTray.GetComponent<Image>().enabled=true;
 		boneFillingMove.GetComponent<Image>().enabled=false;
-		// The TweenPosition is removed after the first return. Later drags then move the bone
+		// The TweenPosition is removed after the first crack's return. Later drags then move the bone
 		// filler with no leftover tween.
-		Destroy(boneFillingMove.GetComponent<TweenPosition>());
+		if (StaticVariables.crack1Filled) Destroy(boneFillingMove.GetComponent<TweenPosition>());
 		// crack2Filled is checked first because it locks the tray for good. Having only crack1
 		// filled leaves the tray draggable.
 		if (StaticVariables.crack2Filled)
