@@ -459,8 +459,11 @@ public class toolsCollision : MonoBehaviour {
 		collisionObject.transform.localPosition=new Vector3(-90,-214,0);
 		GameObject.Find("circleHint1").GetComponent<Image>().enabled=false;
 		// The shared flags are reset when the knee clip is attached, and kneeClipAttach is set
-		// again right after the reset. The reset therefore has to come before that line.
+		// again right after the reset. The reset therefore has to come before that line. The
+		// patient index is kept, as this patient shows the clip.
+		int characterNo=StaticVariables.CharacterNo;
 		StaticVariables.resetAllVariables();
+		StaticVariables.CharacterNo=characterNo;
 		StartCoroutine("OnAnimKneeClipFinished",collisionObject.gameObject);
 		StaticVariables.kneeClipAttach=true;
 		}
