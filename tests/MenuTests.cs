@@ -16,7 +16,7 @@ public class MenuTests {
 		Assert.Contains("Chartboost interstitial shown at Default", play.Do("wait 0.3"));
 		Assert.False(Play.Shown("mascot"));
 		Assert.True(Play.Shown("mascotEyes"));
-		Assert.DoesNotContain("hart", play.Do("wait 3"));
+		Assert.DoesNotMatch("(?i)chart", play.Do("wait 3"));
 		Assert.True(Play.Shown("mascot"));
 	}
 
