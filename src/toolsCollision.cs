@@ -787,7 +787,7 @@ public class toolsCollision : MonoBehaviour {
 		
 		yield return new WaitForSeconds(1.0f);
 		GameObject.Find("Injection").tag="Untagged";
-		GameObject.Find("arrow").GetComponent<Image>().enabled=false;
+		GameObject.Find("arrow").GetComponent<Image>().enabled=true;
 		GameObject.Find("arrow").GetComponent<TweenPosition>().from=new Vector3(-252,-12,0);
 		GameObject.Find("arrow").GetComponent<TweenPosition>().to=new Vector3(-240,-16,0);
 		GameObject.Find("arrow").GetComponent<TweenPosition>().PlayForward();
