@@ -76,6 +76,8 @@ public class LevelSelectScript : MonoBehaviour {
 		string adUnitId = "unexpected_platform";
 		#endif
 
+		if (interstitial != null)
+			interstitial.Destroy ();
 		// Initialize an InterstitialAd.
 		interstitial = new InterstitialAd(adUnitId);
 		// Create an empty ad request.

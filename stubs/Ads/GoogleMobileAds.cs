@@ -32,5 +32,9 @@ namespace GoogleMobileAds.Api {
 			if (loaded) Debug.Log("AdMob interstitial shown: " + adUnitId);
 			loaded = false;
 		}
+
+		public void Destroy() {
+			loaded = false;
+		}
 	}
 }
